@@ -1,0 +1,13 @@
+using UnityEngine;
+
+/// <summary>
+/// Keeps the object alive across scene loads; a copy in a reloaded scene would duplicate it.
+/// </summary>
+public class DontDestroy : MonoBehaviour 
+{
+	public DontDestroy() { }	
+	void Awake() 
+	{
+		DontDestroyOnLoad(transform.gameObject);
+	}
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class MainMenu : MonoBehaviour {
+
+    public MainMenu()
+    {
+    }	
+	
+	/// <summary>
+	/// "Start" tells the vehicle selection back button to return to the main menu.
+	/// </summary>
+	public void GameStart()
+	{
+        GameManager.Instance.GameState = "Start";
+		
+		Fader.Instance.FadeIn(1.0f).LoadLevel(2).FadeOut(1.0f);
+	}
+}
