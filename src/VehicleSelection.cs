@@ -152,7 +152,7 @@ public class VehicleSelection : MonoBehaviour
 		{
 			Fader.Instance.FadeIn(1.0f).LoadLevel(1).FadeOut(1.0f);
 		}
-		else if(GameManager.Instance.GameState == "Play")
+		else if(GameManager.Instance.GameState == "GameResume")
 		{
 			Fader.Instance.FadeIn(1.0f).LoadLevel(3).FadeOut(1.0f);
 		}
