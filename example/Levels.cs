@@ -12,7 +12,6 @@ public static class Levels
 	/// </summary>
 	public static void Register()
 	{
-		Host.Levels.Clear();
 		Add("Start", Start);
 		Add("MainMenu", MainMenu);
 		Add("Garage", Garage);

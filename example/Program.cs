@@ -22,8 +22,16 @@ public static class Program
 		while ((line = Console.ReadLine()) != null)
 		{
 			string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-			if (words.Length > 0)
-				Run(words);
+			try
+			{
+				if (words.Length > 0)
+					Run(words);
+			}
+			catch (Exception e)
+			{
+				// As in Unity, a script's exception is logged and the game goes on.
+				Console.WriteLine(e.GetType().Name + ": " + e.Message);
+			}
 		}
 	}
 

@@ -103,11 +103,13 @@ public class GameplayTests
 		SoomlaStore.Paid = true;
 		try
 		{
+			hud.PurchaseCurrency("1000");
 			hud.PurchaseCurrency("5000");
+			hud.PurchaseCurrency("10000");
 			Play.Get<UIManager>("UIManager").PurchaseCurrency("50000");
 			hud.PurchaseCurrency("25");
-			Assert.Equal(55000, Preferences.Instance.Money);
-			Assert.Equal("55000 $", Play.Get<Text>("Money").text);
+			Assert.Equal(66000, Preferences.Instance.Money);
+			Assert.Equal("66000 $", Play.Get<Text>("Money").text);
 			Assert.Contains("Banner destroyed", Play.Output(() => hud.PurchaseCurrency("1")));
 			Assert.Equal(0, Preferences.Instance.Ads);
 		}

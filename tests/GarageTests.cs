@@ -84,12 +84,7 @@ public class GarageTests
 		Play.Load(1);
 		Play.Get<MainMenu>("MainMenu").GameStart();
 		Assert.Equal("Start", GameManager.Instance.GameState);
-		Play.Run(1.1f);
-		Assert.Equal(2, Application.loadedLevel);
-		Play.Run(1);
-		Play.Get<VehicleSelection>("VehicleSelection").Backbutton();
-		Play.Run(1.1f);
-		Assert.Equal(1, Application.loadedLevel);
+		BackGoesTo(1);
 	}
 
 	[Fact]
@@ -100,11 +95,16 @@ public class GarageTests
 		Play.Get<UIManager>("UIManager").OpenGarage();
 		Assert.Equal(new Vector3(5, 0, 7), GameManager.Instance.CurrentPos);
 		Assert.Equal("GameResume", GameManager.Instance.GameState);
+		BackGoesTo(3);
+	}
+
+	static void BackGoesTo(int level)
+	{
 		Play.Run(1.1f);
 		Assert.Equal(2, Application.loadedLevel);
 		Play.Run(1);
 		Play.Get<VehicleSelection>("VehicleSelection").Backbutton();
 		Play.Run(1.1f);
-		Assert.Equal(3, Application.loadedLevel);
+		Assert.Equal(level, Application.loadedLevel);
 	}
 }
