@@ -42,17 +42,16 @@ public class AutoStretchSprite : MonoBehaviour
 		
 			if(keepAspect)
 			{
-				Vector2 whAspect = new Vector2(width / height, height / width);
 				// Uses the larger fit ratio so the sprite covers the screen, cropping one axis.
 				if(worldScreenWidth / width > worldScreenHeight / height)
 				{
 					theScale.x = worldScreenWidth / width;
-					theScale.y = theScale.x * whAspect.y;
+					theScale.y = theScale.x;
 				}
 				else
 				{
 					theScale.y = worldScreenHeight / height;
-					theScale.x = theScale.y * whAspect.x;
+					theScale.x = theScale.y;
 				}
 			}
 			else

@@ -92,7 +92,7 @@ public class PartsTests
 	{
 		Play.Load(1);
 		Transform background = Play.Get<Transform>("Background");
-		Assert.Equal(new Vector3(10, 5, 1), background.localScale);
+		Assert.Equal(new Vector3(5, 5, 1), background.localScale);
 		Play.Get<AutoStretchSprite>("Background").KeepAspectRatio = false;
 		Camera.main.orthographicSize = 10;
 		Play.Run(Play.Frame);
