@@ -92,7 +92,7 @@ namespace UnityEngine
 
 		static Vector3 Normalized(Vector3 v)
 		{
-			float length = (float)Math.Sqrt(v.x * v.x + v.y * v.y + v.z * v.z);
+			float length = v.magnitude;
 			return new Vector3(v.x / length, v.y / length, v.z / length);
 		}
 
