@@ -5,7 +5,6 @@ using UnityEngine;
 /// </summary>
 public class DontDestroy : MonoBehaviour 
 {
-	public DontDestroy() { }	
 	void Awake() 
 	{
 		DontDestroyOnLoad(transform.gameObject);

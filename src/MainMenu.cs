@@ -3,10 +3,6 @@ using UnityEngine.UI;
 
 public class MainMenu : MonoBehaviour {
 
-    public MainMenu()
-    {
-    }	
-	
 	/// <summary>
 	/// "Start" tells the vehicle selection back button to return to the main menu.
 	/// </summary>

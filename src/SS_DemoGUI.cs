@@ -2,8 +2,6 @@ using UnityEngine;
 
 public abstract class SS_DemoGUI : MonoBehaviour 
 {
-	protected SS_DemoGUI() {}
-
 	// The Logo texture
 	public Texture2D Logo;
 
