@@ -35,7 +35,7 @@ public class HUDManager : MonoBehaviour
 		Money.text = Preferences.Instance.Money.ToString() + " $";
 		Damage.fillAmount = Preferences.Instance.Damage / 100.0f;
 		// Holder is the XP needed for the next level; a fill of 1 means the bar is full.
-		Experience.fillAmount = (float)Preferences.Instance.Experience / (float)Preferences.Instance.Holder;
+		Experience.fillAmount = (float)Preferences.Instance.Experience / Preferences.Instance.Holder;
 	}
 
 	public void AddMoney(int amount)

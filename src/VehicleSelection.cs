@@ -181,9 +181,9 @@ public class VehicleSelection : MonoBehaviour
 		// The damage slider shows the stored vehicle condition, not the vehicle's Damage stat.
 		Damage.value = Preferences.Instance.Damage;
 		// Stats divided by 100, e.g. Speed 75 gives a fill of 0.75.
-		Speed.fillAmount = (float)Vehicles [current].Speed / 100.0f;
-        Handling.fillAmount = (float)Vehicles[current].Handling / 100.0f;
-		Acceleration.fillAmount = (float)Vehicles [current].Acceleration / 100.0f;
+		Speed.fillAmount = Vehicles [current].Speed / 100.0f;
+        Handling.fillAmount = Vehicles[current].Handling / 100.0f;
+		Acceleration.fillAmount = Vehicles [current].Acceleration / 100.0f;
 		
 		Vehicles [current].Vehicle.SetActive(true);
 		Vehicles [current].Logo.SetActive(true);
