@@ -13,7 +13,7 @@ public abstract class SS_DemoGUI : MonoBehaviour
 		//Set the frame rate to unchained.
 		Application.targetFrameRate = 10000;
 		//Keep the screen on at all times.
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
         SS_CameraFade.StartAlphaFade(Color.black, true, 0.5f, 0);
 	}
 
@@ -22,8 +22,8 @@ public abstract class SS_DemoGUI : MonoBehaviour
 	/// </summary>
 	protected virtual void OnDestroy() 
 	{
-		//Revert to default settings for sleep time. (-2 equals SleepTimeout.SystemSetting);
-		Screen.sleepTimeout = -2;
+		//Revert to default settings for sleep time.
+		Screen.sleepTimeout = SleepTimeout.SystemSetting;
 	}
 
 	protected virtual void Start()

@@ -193,7 +193,7 @@ public class UIManager : MonoBehaviour
 	void ShowBannerAds()
 	{
         HZBannerShowOptions opt = new HZBannerShowOptions();
-        opt.Position = "top";
+        opt.Position = HZBannerShowOptions.POSITION_TOP;
         HZBannerAd.ShowWithOptions(opt);
 	}
 	

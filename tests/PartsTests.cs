@@ -114,7 +114,7 @@ public class PartsTests
 	{
 		Play.Load(4);
 		Assert.Equal(10000, Application.targetFrameRate);
-		Assert.Equal(-1, Screen.sleepTimeout);
+		Assert.Equal(SleepTimeout.NeverSleep, Screen.sleepTimeout);
 		DemoGUI gui = Play.Get<DemoGUI>("DemoGUI");
 		Host.Press(KeyCode.Return);
 		Play.Run(Play.Frame);
@@ -128,9 +128,9 @@ public class PartsTests
 		Assert.Same(gui, Play.Get<DemoGUI>("DemoGUI"));
 		Play.Run(0.2f);
 		Assert.NotSame(gui, Play.Get<DemoGUI>("DemoGUI"));
-		Assert.Equal(-1, Screen.sleepTimeout);
+		Assert.Equal(SleepTimeout.NeverSleep, Screen.sleepTimeout);
 		Application.LoadLevel(1);
 		Play.Run(Play.Frame);
-		Assert.Equal(-2, Screen.sleepTimeout);
+		Assert.Equal(SleepTimeout.SystemSetting, Screen.sleepTimeout);
 	}
 }

@@ -30,7 +30,13 @@ namespace UnityEngine
 		public static int width = 1920;
 		public static int height = 1080;
 		public static bool fullScreen;
-		public static int sleepTimeout = -2;
+		public static int sleepTimeout = SleepTimeout.SystemSetting;
+	}
+
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
+		public const int SystemSetting = -2;
 	}
 
 	public static class Application
