@@ -12,7 +12,6 @@ public class CamLookAt : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		Quaternion rotation = Quaternion.LookRotation (transform.position - Camera.main.transform.position);
-		transform.rotation = rotation;
+		transform.rotation = Quaternion.LookRotation (transform.position - Camera.main.transform.position);
 	}
 }

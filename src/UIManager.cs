@@ -130,8 +130,7 @@ public class UIManager : MonoBehaviour
 	/// </summary>
 	IEnumerator CheckInternet_c()
 	{
-		string url = "http://www.google.com";
-		WWW www = new WWW (url);
+		WWW www = new WWW ("http://www.google.com");
 		StartCoroutine (WaitForRequest (www));
 		yield return new WaitForSeconds (3.0f);
 	}
