@@ -33,7 +33,7 @@ public static class Levels
 	{
 		Make("GameStart").AddComponent<GameStart>();
 		GameObject services = Make("Services");
-		services.AddComponent<FooSoomla>();
+		services.AddComponent<StoreManager>();
 		services.AddComponent<MobileAds>();
 		services.AddComponent<DontDestroy>();
 		SFXController sfx = Make("SFX", "SFX").AddComponent<SFXController>();

@@ -16,7 +16,7 @@ public class GarageTests
 	{
 		Play.Load(3);
 		Assert.NotNull(GameObject.FindGameObjectWithTag("SFX"));
-		Assert.NotNull(Play.Get<FooSoomla>("Services"));
+		Assert.NotNull(Play.Get<StoreManager>("Services"));
 	}
 
 	[Fact]

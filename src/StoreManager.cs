@@ -2,9 +2,9 @@ using UnityEngine;
 using System.Collections.Generic;
 using Soomla.Store;
 
-public class FooSoomla : MonoBehaviour
+public class StoreManager : MonoBehaviour
 {
-    string s = "<nothing>";
+    string eventLog = "<nothing>";
 
     // Use this for initialization
     void Start()
@@ -23,7 +23,7 @@ public class FooSoomla : MonoBehaviour
     public void OnMarketPurchaseStarted(PurchasableVirtualItem pvi)
     {
         Debug.Log("OnMarketPurchaseStarted: " + pvi.ItemId);
-        s += "OnMarketPurchaseStarted: " + pvi.ItemId;
+        eventLog += "OnMarketPurchaseStarted: " + pvi.ItemId;
     }
 
     public void OnMarketPurchase(PurchasableVirtualItem pvi, string item, Dictionary<string, string> parameters)
@@ -62,30 +62,30 @@ public class FooSoomla : MonoBehaviour
         }
 
 
-        s += "OnMarketPurchase: " + pvi.ItemId;
+        eventLog += "OnMarketPurchase: " + pvi.ItemId;
     }
 
     public void OnItemPurchaseStarted(PurchasableVirtualItem pvi)
     {
         Debug.Log("OnItemPurchaseStarted: " + pvi.ItemId);
-        s += "OnItemPurchaseStarted: " + pvi.ItemId;
+        eventLog += "OnItemPurchaseStarted: " + pvi.ItemId;
     }
 
     public void OnItemPurchased(PurchasableVirtualItem pvi, string item)
     {
         Debug.Log("OnItemPurchased: " + pvi.ItemId);
-        s += "OnItemPurchased: " + pvi.ItemId;
+        eventLog += "OnItemPurchased: " + pvi.ItemId;
     }
 
     public void OnSoomlaStoreInitialized()
     {
         Debug.Log("OnStoreControllerInitialized");
-        s += "OnStoreControllerInitialized";
+        eventLog += "OnStoreControllerInitialized";
     }
 
     public void OnUnexpectedStoreError(int err)
     {
         Debug.Log("OnUnexpectedErrorInStore" + err);
-        s += "OnUnexpectedErrorInStore" + err;
+        eventLog += "OnUnexpectedErrorInStore" + err;
     }   
 }
