@@ -137,25 +137,25 @@ public class HUDManager : MonoBehaviour
 	/// <summary>
 	/// Button argument strings map to store items; "1" is the no-ads item, not a currency pack.
 	/// </summary>
-	public void PurchaseCurrency (string x)
+	public void PurchaseCurrency (string item)
 	{
-		if(x == "1")
+		if(item == "1")
 		{
 			StoreInventory.BuyItem(InAppStore.NO_ADS_LTVG.ItemId);
 		}
-		else if(x == "1000")
+		else if(item == "1000")
 		{
 			StoreInventory.BuyItem(InAppStore.ONETHOUSAND_PACK.ItemId);
 		}
-		else if(x == "5000")
+		else if(item == "5000")
 		{
 			StoreInventory.BuyItem(InAppStore.FIVETHOUSAND_PACK.ItemId);
 		}
-		else if(x == "10000")
+		else if(item == "10000")
 		{
 			StoreInventory.BuyItem(InAppStore.TENTHOUSAND_PACK.ItemId);
 		}
-		else if(x == "50000")
+		else if(item == "50000")
 		{
 			StoreInventory.BuyItem(InAppStore.FIFTYTHOUSAND_PACK.ItemId);
 		}

@@ -101,25 +101,25 @@ public class UIManager : MonoBehaviour
 	    StartCoroutine (CheckInternet_c());
 	}
 
-	public void PurchaseCurrency (string x)
+	public void PurchaseCurrency (string item)
 	{
-		if(x == "1")
+		if(item == "1")
 		{
 			Soomla.Store.StoreInventory.BuyItem(Soomla.InAppStore.NO_ADS_LTVG.ItemId);
 		}
-		else if(x == "1000")
+		else if(item == "1000")
 		{
 			Soomla.Store.StoreInventory.BuyItem(Soomla.InAppStore.ONETHOUSAND_PACK.ItemId);
 		}
-		else if(x == "5000")
+		else if(item == "5000")
 		{
 			Soomla.Store.StoreInventory.BuyItem(Soomla.InAppStore.FIVETHOUSAND_PACK.ItemId);
 		}
-		else if(x == "10000")
+		else if(item == "10000")
 		{
 			Soomla.Store.StoreInventory.BuyItem(Soomla.InAppStore.TENTHOUSAND_PACK.ItemId);
 		}
-		else if(x == "50000")
+		else if(item == "50000")
 		{
 			Soomla.Store.StoreInventory.BuyItem(Soomla.InAppStore.FIFTYTHOUSAND_PACK.ItemId);
 		}

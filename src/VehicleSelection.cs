@@ -115,15 +115,15 @@ public class VehicleSelection : MonoBehaviour
         }
 	}
 
-	public void BrowseVehicle(string x)
+	public void BrowseVehicle(string direction)
 	{
-		if(x == "Next")
+		if(direction == "Next")
 		{
 			current ++;
 			GetProperties();
 		}
 		
-		else if(x == "Previous")
+		else if(direction == "Previous")
 		{
 			current --;
 			GetProperties();
